@@ -260,7 +260,7 @@ namespace Daldatec.Engine
 		{
 			if(feature==null)
 			{
-				throw new ArgumentNullException("features");
+				throw new ArgumentNullException("feature");
 			}
 			objects_.Add(feature);
 		}
