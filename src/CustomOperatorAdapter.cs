@@ -135,6 +135,14 @@ namespace Daldatec.Engine
 				{
 					if(!context_.ReadNext())
 					{
+						if(disposeTemporaries_)
+						{
+							if(current_!=null)
+							{
+								current_.Dispose();
+							}
+						}
+						current_=null;
 						return false;
 					}
 					// The previous Current is disposed before replacement, so an operator must not
@@ -175,6 +183,13 @@ namespace Daldatec.Engine
 		/// </summary>
 		void ICustomOperator.Prepare(ViewInfo info, IdCollection ids)
 		{
+			if(disposeTemporaries_)
+			{
+				if(current_!=null)
+				{
+					current_.Dispose();
+				}
+			}
 			current_=null;
 			all_.Clear();
 			allInitialized_=false;

@@ -98,7 +98,14 @@ namespace Daldatec.Engine.Tests
 			});
 			Assert.Equal(new ulong[]{1, 2, 3}, Run(op, input));
 			Assert.Equal(new[]{0, 1, 2}, disposedAtProcess);
-			Assert.Equal(new[]{true, true, false}, input.Select(feature=>feature.IsDisposed));
+			Assert.All(input, feature=>Assert.True(feature.IsDisposed));
+			input=Features(1, 2);
+			ICustomOperator custom=op;
+			custom.InitNew(new CustomOperatorContext(input));
+			custom.Prepare(new ViewInfo(), new IdCollection());
+			Assert.True(custom.Get());
+			custom.Prepare(new ViewInfo(), new IdCollection());
+			Assert.Equal(new[]{true, false}, input.Select(feature=>feature.IsDisposed));
 		}
 		[Fact]
 		public void AllAtOnceDisposesTheGatheredInputWhenItsOutputEnds()
