@@ -133,18 +133,6 @@ namespace Daldatec.Engine
 				}
 				else
 				{
-					if(!context_.ReadNext())
-					{
-						if(disposeTemporaries_)
-						{
-							if(current_!=null)
-							{
-								current_.Dispose();
-							}
-						}
-						current_=null;
-						return false;
-					}
 					// The previous Current is disposed before replacement, so an operator must not
 					// keep a reference to it past OnProcess.
 					if(disposeTemporaries_)
@@ -153,6 +141,11 @@ namespace Daldatec.Engine
 						{
 							current_.Dispose();
 						}
+					}
+					current_=null;
+					if(!context_.ReadNext())
+					{
+						return false;
 					}
 					current_=context_.GetFeature(true);
 				}
