@@ -20,9 +20,8 @@ namespace Daldatec.Engine
 			// An empty result stands in before the first Get, so its enumerator reports nothing
 			// and Get falls through to reading input.
 			result_=new CustomOperatorResult();
-			IEnumerator<Feature> en=result_.GetFeatures();
-			resultFeatures_=en;
-			en.Reset();
+			resultFeatures_=result_.GetFeatures();
+			resultFeatures_.Reset();
 		}
 		#region Abstract Methods
 
@@ -85,10 +84,9 @@ namespace Daldatec.Engine
 			{
 				if(result_!=null)
 				{
-					IEnumerator<Feature> features=resultFeatures_;
-					if(features!=null)
+					if(resultFeatures_!=null)
 					{
-						if(features.MoveNext())
+						if(resultFeatures_.MoveNext())
 						{
 							break;
 						}
@@ -149,13 +147,11 @@ namespace Daldatec.Engine
 					}
 					current_=context_.GetFeature(true);
 				}
-				CustomOperatorResult result=OnProcess();
-				result_=result;
-				if(result!=null)
+				result_=OnProcess();
+				if(result_!=null)
 				{
-					IEnumerator<Feature> features=result.GetFeatures();
-					resultFeatures_=features;
-					features.Reset();
+					resultFeatures_=result_.GetFeatures();
+					resultFeatures_.Reset();
 				}
 			}
 			// Reached only through the break, so resultFeatures_ is positioned on a valid feature
@@ -186,10 +182,9 @@ namespace Daldatec.Engine
 			current_=null;
 			all_.Clear();
 			allInitialized_=false;
-			CustomOperatorResult result=result_;
-			if(result!=null)
+			if(result_!=null)
 			{
-				result.Dispose();
+				result_.Dispose();
 				result_=null;
 			}
 			OnPrepare(info);
@@ -230,9 +225,8 @@ namespace Daldatec.Engine
 			{
 				throw new ArgumentNullException("features");
 			}
-			List<Feature> a=new List<Feature>();
-			objects_=a;
-			a.AddRange(features);
+			objects_=new List<Feature>();
+			objects_.AddRange(features);
 		}
 
 		public CustomOperatorResult(Daldatec.Engine.FeatureCollection features)
@@ -241,9 +235,8 @@ namespace Daldatec.Engine
 			{
 				throw new ArgumentNullException("features");
 			}
-			List<Feature> a=new List<Feature>();
-			objects_=a;
-			a.AddRange(features);
+			objects_=new List<Feature>();
+			objects_.AddRange(features);
 		}
 
 		public CustomOperatorResult(Feature feature)
@@ -252,9 +245,8 @@ namespace Daldatec.Engine
 			{
 				throw new ArgumentNullException("feature");
 			}
-			List<Feature> a=new List<Feature>();
-			objects_=a;
-			a.Add(feature);
+			objects_=new List<Feature>();
+			objects_.Add(feature);
 		}
 
 		public CustomOperatorResult()
