@@ -219,7 +219,7 @@ namespace Daldatec.Engine
 	public sealed class CustomOperatorResult : IDisposable
 	{
 		#region Public Constructors
-		public CustomOperatorResult(System.Collections.Generic.IEnumerable<Feature> features)
+		public CustomOperatorResult(IEnumerable<Feature> features)
 		{
 			if(features==null)
 			{
@@ -229,7 +229,7 @@ namespace Daldatec.Engine
 			objects_.AddRange(features);
 		}
 
-		public CustomOperatorResult(Daldatec.Engine.FeatureCollection features)
+		public CustomOperatorResult(FeatureCollection features)
 		{
 			if(features==null)
 			{

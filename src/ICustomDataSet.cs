@@ -1,3 +1,4 @@
+using System.Runtime.InteropServices;
 namespace Daldatec.Engine
 {
 	/// <summary>
@@ -9,9 +10,9 @@ namespace Daldatec.Engine
 		void FlushCache();
 		Feature GetFeature(ulong objectId);
 		void InitNew(CustomDataSetContext context);
-		IQueryResult Query(Rectangle area, global::Daldatec.Engine.Query query, UInt64Collection ids, ViewInfo info);
+		IQueryResult Query(Rectangle area, Query query, UInt64Collection ids, ViewInfo info);
 		Rectangle Bounds{get;}
-		bool CreatesReferences{[return:System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] get;}
+		bool CreatesReferences{[return:MarshalAs(UnmanagedType.U1)] get;}
 		RectangleSet DataCoverage{get;}
 	}
 }
